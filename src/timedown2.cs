@@ -92,4 +92,13 @@ public class timedown2: MonoBehaviour {
 			MainCameraa.GetComponent<GameDialogs> ().Dia_TimesUp ();
 		}
 	}
+
+	/// <summary>
+	/// Once the girl's death has played, the video camera goes off again.
+	/// </summary>
+	IEnumerator lvlend()
+	{
+		yield return new WaitForSeconds(2.0f);
+		vediocam.SetActive(false);
+	}
 }
