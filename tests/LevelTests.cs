@@ -133,11 +133,9 @@ public class LevelTests
 		Engine.Frame ();
 		level.Btn_Play ();
 		level.StartCoroutine (routine);
-		Engine.Run (wait - 0.1f);
-		Assert.False (level.pause.activeSelf || level.joyssticks.activeSelf || level.buttons.activeSelf || Scene.Dialogs.failedDialog.activeSelf);
+		Scene.ShowsAfter (Scene.Dialogs.failedDialog, wait);
+		Assert.False (level.pause.activeSelf || level.joyssticks.activeSelf || level.buttons.activeSelf);
 		Assert.All (Scene.MapShown ((GameObject)level.map), Assert.False);
-		Engine.Run (0.2f);
-		Assert.True (Scene.Dialogs.failedDialog.activeSelf);
 		Assert.Equal (0f, Time.timeScale);
 	}
 

@@ -53,14 +53,13 @@ public class PlayTests
 		Engine.Frame ();
 		Assert.Equal (50f, rig.transform.position.x);
 
+		hero.person2.SetActive (false);
+		hero.destination.SetActive (false);
 		Engine.ControllerHit (hero.gameObject, hero.person1.AddComponent<Collider> ());
 		Assert.False (hero.person1.activeSelf);
 		Assert.True (hero.person2.activeSelf && hero.destination.activeSelf);
 		Engine.Trigger (hero.gameObject, hero.destination.AddComponent<Collider> ());
-		Engine.Run (0.9f);
-		Assert.False (Scene.Dialogs.successDialog.activeSelf);
-		Engine.Run (0.2f);
-		Assert.True (Scene.Dialogs.successDialog.activeSelf);
+		Scene.ShowsAfter (Scene.Dialogs.successDialog, 1f);
 		Assert.Equal (0f, Time.timeScale);
 	}
 
@@ -105,10 +104,7 @@ public class PlayTests
 		Assert.True (walker.GetComponent<Animation> ().IsPlaying ("death") && walker.GetComponent<AudioSource> ().isPlaying);
 		Assert.True (car.GetComponent<Rigidbody> ().isKinematic);
 		Assert.False (walker.GetComponent<CharterScript> ().enabled || car.carControl.activeSelf);
-		Engine.Run (2.9f);
-		Assert.False (Scene.Dialogs.failedDialog.activeSelf);
-		Engine.Run (0.2f);
-		Assert.True (Scene.Dialogs.failedDialog.activeSelf);
+		Scene.ShowsAfter (Scene.Dialogs.failedDialog, 3f);
 
 		Collider traffic = Scene.Tagged ("traffic");
 		traffic.GetComponent<CharterScript> ().enabled = true;
@@ -156,10 +152,7 @@ public class PlayTests
 		Assert.Equal (2f, Engine.objects.Single (o => o.name == "blast(Clone)").transform.position.y);
 		Assert.True (tractor.cube.GetComponent<AudioSource> ().isPlaying);
 		Assert.Equal (new[] { false, false, false, false, true, false }, Scene.Shown (tractor.Ccontrol));
-		Engine.Run (2.9f);
-		Assert.False (Scene.Dialogs.failedDialog.activeSelf);
-		Engine.Run (0.2f);
-		Assert.True (Scene.Dialogs.failedDialog.activeSelf);
+		Scene.ShowsAfter (Scene.Dialogs.failedDialog, 3f);
 		Assert.Equal (0f, Time.timeScale);
 	}
 
@@ -178,10 +171,7 @@ public class PlayTests
 		tractor = Tractor ();
 		Engine.Collide (tractor.gameObject, Scene.Tagged ("finaldesti"));
 		Assert.False (tractor.truck.transform.GetChild (0).GetComponent<fanrotate> ().enabled);
-		Engine.Run (1.9f);
-		Assert.False (Scene.Dialogs.successDialog.activeSelf);
-		Engine.Run (0.2f);
-		Assert.True (Scene.Dialogs.successDialog.activeSelf);
+		Scene.ShowsAfter (Scene.Dialogs.successDialog, 2f);
 		Assert.Equal (0f, Time.timeScale);
 	}
 

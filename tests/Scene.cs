@@ -62,6 +62,15 @@ static class Scene
 		return dialogs;
 	}
 
+	// The dialog shows once that much time has passed, and not before.
+	public static void ShowsAfter (GameObject dialog, float seconds)
+	{
+		Engine.Run (seconds - 0.1f);
+		Assert.False (dialog.activeSelf);
+		Engine.Run (0.2f);
+		Assert.True (dialog.activeSelf);
+	}
+
 	public static GameDialogs Dialogs => GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ();
 
 	// A countdown script with its label's Text and the main camera's dialogs.
