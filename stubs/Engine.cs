@@ -112,7 +112,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float time => (float)Engine.now;
 		public static float timeScale { get; set; } = 1f;
 	}
 
