@@ -587,6 +587,7 @@ public class lvlStart : MonoBehaviour
 		// the timedown script, or this throws.
 		GameObject.FindWithTag("MainCamera").GetComponent<timedown>().enabled = true; Desti.SetActive(true);
 		MD.SetActive(false);
+		timebg.SetActive(true);
 		
 		// The images are enabled child by child. Child index 4 of Ccontrol is skipped, so it stays
 		// in whatever state the scene set, and the child order must not change.

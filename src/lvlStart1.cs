@@ -17,8 +17,7 @@ public class lvlStart1 : MonoBehaviour {
 		// stops a previous level's values from carrying into this one.
 		HeroController.carcount = 0;
 		CarController.destinationcount = 0;
-		// The HUD stays hidden until Btn_Play. timebg is hidden here but never re-shown by
-		// Btn_Play.
+		// The HUD stays hidden until Btn_Play.
 		timebg.SetActive (false);
 		target.SetActive (false);
 		lifebg.SetActive (false);
@@ -174,6 +173,7 @@ public class lvlStart1 : MonoBehaviour {
 		// This turns back on what Start hid, plus the hero and controls. The map components must
 		// be re-enabled in the same child paths that the failure sequences disable.
 		MD.SetActive (false);
+		timebg.SetActive (true);
 		lifebg.SetActive (true);
 		pause.SetActive (true);
 		hero.SetActive (true);

@@ -16,7 +16,7 @@ public class lvlStart2 : MonoBehaviour {
 		// Static counters and flags outlive the scene, so they are cleared on every load.
 		HeroController.carcount = 0;
 		CarController.destinationcount = 0;
-		// The HUD stays hidden until Btn_Play. timebg is not shown again there.
+		// The HUD stays hidden until Btn_Play.
 		timebg.SetActive (false);
 		target.SetActive (false);
 		lifebg.SetActive (false);
@@ -160,6 +160,7 @@ public class lvlStart2 : MonoBehaviour {
 		// This undoes Start's hiding and the failure sequences' map disabling, using the same
 		// child paths.
 		MD.SetActive (false);
+		timebg.SetActive (true);
 		lifebg.SetActive (true);
 		pause.SetActive (true);
 		hero.SetActive (true);

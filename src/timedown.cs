@@ -22,6 +22,7 @@ public class timedown : MonoBehaviour {
 			StopCoroutine("LoseTime");   
 			StartCoroutine("lvlfail");
 			text.SetActive(false);
+			enabled = false;
 		}
 		}
 	/// <summary>

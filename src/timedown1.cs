@@ -90,6 +90,7 @@ public class timedown1: MonoBehaviour {
 			c2.gameObject.GetComponent<AudioSource>().enabled=false;
 			c3.gameObject.GetComponent<AudioSource>().enabled=false;
 			c4.gameObject.GetComponent<AudioSource>().enabled=false;
+			enabled = false;
 	
 		}
 	}

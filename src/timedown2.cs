@@ -71,6 +71,7 @@ public class timedown2: MonoBehaviour {
 			c2.gameObject.GetComponent<AudioSource>().enabled=false;
 			c3.gameObject.GetComponent<AudioSource>().enabled=false;
 			c4.gameObject.GetComponent<AudioSource>().enabled=false;
+			enabled = false;
 
 		}
 	}

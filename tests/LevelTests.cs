@@ -32,7 +32,7 @@ public class LevelTests
 		Assert.True (level.MD.activeSelf);
 		level.Btn_Play ();
 		Assert.False (level.MD.activeSelf);
-		Assert.True (Scene.Dialogs.GetComponent<timedown> ().enabled && level.Desti.activeSelf && level.lifebg.activeSelf);
+		Assert.True (Scene.Dialogs.GetComponent<timedown> ().enabled && level.timebg.activeSelf && level.Desti.activeSelf && level.lifebg.activeSelf);
 		Assert.Equal (new[] { true, true, true, true, false, true }, Scene.Shown (level.Ccontrol));
 		Assert.All (Scene.MapShown ((GameObject)level.map), Assert.True);
 		Assert.Equal ("gun walk", level.enemy2.GetComponent<Animator> ().state);
@@ -101,7 +101,7 @@ public class LevelTests
 		GameObject[] spawned = Engine.objects.Where (o => o.name == "enemy(Clone)").ToArray ();
 		Assert.Equal (enemies, spawned.Length);
 		Assert.Equal (enemies * 4f, spawned.Sum (o => o.transform.position.x));
-		Assert.True (level.hero.activeSelf && level.lifebg.activeSelf && level.buttons.activeSelf && level.joyssticks.activeSelf && level.target.activeSelf);
+		Assert.True (level.hero.activeSelf && level.timebg.activeSelf && level.lifebg.activeSelf && level.buttons.activeSelf && level.joyssticks.activeSelf && level.target.activeSelf);
 		Assert.All (Scene.MapShown ((GameObject)level.map), Assert.True);
 		Assert.True (level.map.transform.GetChild (0).GetComponent<MapCanvasController> ().enabled);
 		Assert.True (level.GetComponent<TimeController> ().enabled);
@@ -179,7 +179,7 @@ public class LevelTests
 		Assert.Equal (" 0", timer.countdownText.text);
 		Assert.False (timer.text.activeSelf || Scene.Dialogs.timesUpDialog.activeSelf);
 		Engine.Run (1.1f);
-		Assert.True (Scene.Dialogs.timesUpDialog.activeSelf);
+		Scene.Reopens (Scene.Dialogs.timesUpDialog, 1f);
 	}
 
 	[Fact]
@@ -200,7 +200,7 @@ public class LevelTests
 		Assert.True (one.carcam.activeSelf && one.f1.activeSelf && one.g3.activeSelf && one.f1.GetComponent<AudioSource> ().isPlaying);
 		Assert.False (one.c4.GetComponent<AudioSource> ().enabled);
 		Engine.Run (3.1f);
-		Assert.True (Scene.Dialogs.timesUpDialog.activeSelf);
+		Scene.Reopens (Scene.Dialogs.timesUpDialog, 3f);
 
 		Scene.Load (4);
 		Scene.MainCamera ();
@@ -213,6 +213,6 @@ public class LevelTests
 		Assert.True (two.vediocam.activeSelf && two.girl.GetComponent<Animation> ().IsPlaying ("death") && two.g4.GetComponent<AudioSource> ().isPlaying);
 		Engine.Run (2.1f);
 		Assert.False (two.vediocam.activeSelf);
-		Assert.True (Scene.Dialogs.timesUpDialog.activeSelf);
+		Scene.Reopens (Scene.Dialogs.timesUpDialog, 2f);
 	}
 }

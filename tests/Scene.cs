@@ -71,6 +71,17 @@ static class Scene
 		Assert.True (dialog.activeSelf);
 	}
 
+	// A shown dialog, once closed, stays closed until its coroutine's next turn, that many seconds on.
+	public static void Reopens (GameObject dialog, float seconds)
+	{
+		Assert.True (dialog.activeSelf);
+		dialog.SetActive (false);
+		Engine.Frame ();
+		Assert.False (dialog.activeSelf);
+		Engine.Run (seconds);
+		Assert.True (dialog.activeSelf);
+	}
+
 	public static GameDialogs Dialogs => GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ();
 
 	// A countdown script with its label's Text and the main camera's dialogs.
