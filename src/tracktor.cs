@@ -28,7 +28,7 @@ public class tracktor: MonoBehaviour {
 		// and fails after 3 seconds.
 		if (other.gameObject.CompareTag ("failarea"))
 		{
-			GameObject Mycube = Instantiate (blast, cube.transform.position, cube.transform.rotation)as GameObject;
+			Instantiate (blast, cube.transform.position, cube.transform.rotation);
 			cube.GetComponent<AudioSource> ().enabled = true;
 				// Children 0–3 and 5 of Ccontrol are hidden and child 4 stays. Ccontrol needs at
 				// least six children.
