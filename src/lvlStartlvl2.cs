@@ -63,7 +63,6 @@ public class lvlStartlvl2 : MonoBehaviour {
 	{
 		
 		
-		float step = speed * Time.deltaTime;
 		
 		
 		
