@@ -20,12 +20,12 @@ public class supermanFlying : MonoBehaviour
 		/// Static, so every instance shares it. Start resets it to false.
 		/// </summary>
 		public static bool fly = false;
-		private static bool herofly;
+		private static bool landed;
 
 		void Start ()
 		{	
 				fly = false;
-				herofly = false;
+				landed = false;
 		 
 		}
 
@@ -36,17 +36,17 @@ public class supermanFlying : MonoBehaviour
 						mainCamera2.SendMessageUpwards ("f_herofly");
 						print ("up");
 						fly = true;
-						herofly = false;
+						landed = false;
 				} else {
 			print ("down");
 						flybtn.SetActive(true);
 						joystick2.SetActive(false);
-						// herofly latches, so the idle blend and f_herostart run once per landing
+						// landed latches, so the idle blend and f_herostart run once per landing
 						// instead of every frame.
-						if (!herofly) {
+						if (!landed) {
 								transform.GetComponent<Animation>().CrossFade ("idle");
 								mainCamera2.SendMessageUpwards ("f_herostart");
-								herofly = true;
+								landed = true;
 						}
 						fly = false;
 
