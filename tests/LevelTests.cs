@@ -34,7 +34,7 @@ public class LevelTests
 		Assert.False (level.MD.activeSelf);
 		Assert.True (Scene.Dialogs.GetComponent<timedown> ().enabled && level.timebg.activeSelf && level.Desti.activeSelf && level.lifebg.activeSelf);
 		Assert.Equal (new[] { true, true, true, true, false, true }, Scene.Shown (level.Ccontrol));
-		Assert.All (Scene.MapShown ((GameObject)level.map), Assert.True);
+		Assert.All (Scene.MapShown (level.map), Assert.True);
 		Assert.Equal ("gun walk", level.enemy2.GetComponent<Animator> ().state);
 	}
 
